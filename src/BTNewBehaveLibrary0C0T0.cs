@@ -447,7 +447,8 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
     // Priority state
     private bool init0 = true;
     /// <summary>
-    /// 1 selects Flee and 2 selects Wander; 0, set by Reset0, selects nothing and makes Tick0 fail.
+    /// 1 selects Flee and 2 selects Wander; 0, set by Reset0 with init0, is replaced by the next
+    /// selection.
     /// </summary>
     private int idx0; // Priority indexing state variable
     private bool init1 = true;
@@ -748,6 +749,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
     // Priority reset
     private void Reset0(IAgent agent, Tree sender, object data)
     {
+        init0 = true;
         idx0 = 0;
         Reset1(agent, sender, data);
         Reset2(agent, sender, data);

@@ -276,6 +276,22 @@ public class FishTreeTests
     }
 
     [Fact]
+    public void Tick_AfterABranchEnds_AsksTheAgentAgain()
+    {
+        HandlerAgent agent = new HandlerAgent();
+        Tree tree = FishTree(agent);
+        tree.Tick(agent, tree, null);
+        agent.Result = BehaveResult.Success;
+        Assert.Equal(BehaveResult.Success, tree.Tick(agent, tree, null));
+
+        agent.Priority = Far;
+        agent.Result = BehaveResult.Running;
+        agent.Calls.Clear();
+        Assert.Equal(BehaveResult.Running, tree.Tick(agent, tree, null));
+        Assert.Equal(new[] { "Select", "InitWander short", "TickWander short" }, agent.Calls);
+    }
+
+    [Fact]
     public void Tick_UnknownPriority_FailsAndTicksNoChild()
     {
         HandlerAgent agent = new HandlerAgent();
