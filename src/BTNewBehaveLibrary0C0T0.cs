@@ -41,7 +41,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                     | BindingFlags.Public 
                     | BindingFlags.InvokeMethod;
             // Action 1 with no data object
-            MethodInfo MIInitFlee 
+            MethodInfo MIInit 
                 = type.GetMethod("InitFleeAction"
                                     , flags
                             		, null                    
@@ -53,7 +53,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                                         , typeof(System.Object)
                                     }
                                     , null);
-            MethodInfo MITickFlee = type.GetMethod("TickFleeAction"
+            MethodInfo MITick = type.GetMethod("TickFleeAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
@@ -64,7 +64,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                                         , typeof(System.Object)
                                     }
                                     , null);
-            MethodInfo MIResetFlee = type.GetMethod("ResetFleeAction"
+            MethodInfo MIReset = type.GetMethod("ResetFleeAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
@@ -78,107 +78,107 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
             // A method found by name and parameter list is still dropped unless its return type
             // matches: BehaveResult for init and tick, void for reset. That clears the way for the
             // short form to be tried.
-            if (MIInitFlee == null || MIInitFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MIInitFlee = null; 
+            if (MIInit == null || MIInit.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MIInit = null; 
             }
-            if (MITickFlee == null || MITickFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MITickFlee = null; 
+            if (MITick == null || MITick.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MITick = null; 
             }
-            if (MIResetFlee == null || MIResetFlee.ReturnType != typeof(void)) {
-                MIResetFlee = null; 
+            if (MIReset == null || MIReset.ReturnType != typeof(void)) {
+                MIReset = null; 
             }
             
             // The full form, taking tree, string, float, agent and data, always wins over the
             // short form, which takes the tree alone.
-            bool isAbridgedInitFlee = false;
-            if (MIInitFlee == null) {
+            bool isAbridgedInit = false;
+            if (MIInit == null) {
                 // fall back on abridged version where data object is not supplied
-                MIInitFlee = type.GetMethod("InitFleeAction"
+                MIInit = type.GetMethod("InitFleeAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
                                         typeof(Behave.Runtime.Tree)
                                     }
                                     , null);
-                isAbridgedInitFlee = true;
+                isAbridgedInit = true;
             }
-            bool isAbridgedTickFlee = false;
-            if (MITickFlee == null) {
+            bool isAbridgedTick = false;
+            if (MITick == null) {
                 // fall back on abridged version where data object is not supplied
-                MITickFlee = type.GetMethod("TickFleeAction"
+                MITick = type.GetMethod("TickFleeAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
                                         typeof(Behave.Runtime.Tree)
                                     }
                                     , null);  
-                isAbridgedTickFlee = true;
+                isAbridgedTick = true;
             }
-            bool isAbridgedResetFlee = false;
-            if (MIResetFlee == null) {
-                MIResetFlee = type.GetMethod("ResetFleeAction"
+            bool isAbridgedReset = false;
+            if (MIReset == null) {
+                MIReset = type.GetMethod("ResetFleeAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
                                         typeof(Behave.Runtime.Tree)
                                     }
                                     , null);      
-                isAbridgedResetFlee = true;
+                isAbridgedReset = true;
             }    
             
             
             // The short form gets the same return type check. The abridged flag is cleared on a
             // miss, so a null method never reads as abridged.
-            if (MIInitFlee == null || MIInitFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MIInitFlee = null; 
-                isAbridgedInitFlee = false;
+            if (MIInit == null || MIInit.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MIInit = null; 
+                isAbridgedInit = false;
             }
-            if (MITickFlee == null || MITickFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MITickFlee = null; 
-                isAbridgedTickFlee = false;
+            if (MITick == null || MITick.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MITick = null; 
+                isAbridgedTick = false;
             }
-            if (MIResetFlee == null || MIResetFlee.ReturnType != typeof(void)) {
-                MIResetFlee = null; 
-                isAbridgedResetFlee = false;
+            if (MIReset == null || MIReset.ReturnType != typeof(void)) {
+                MIReset = null; 
+                isAbridgedReset = false;
             }
             
 
             // A public BehaveResult property named FleeAction with no index is the last fallback.
             // Its getter stands in for tick and its setter for reset.
-            PropertyInfo FleeActionProperty 
+            PropertyInfo ActionProperty 
                 = type.GetProperty("FleeAction"
                                     , flags
     		                        , null
     		                        , typeof(Behave.Runtime.BehaveResult)
                             		, new Type[] { }
                             		, null);           
-            bool isProperty0 = false;
-            bool isPropertySetter0 = false;
-            if (FleeActionProperty != null) {
+            bool isProperty = false;
+            bool isPropertySetter = false;
+            if (ActionProperty != null) {
                 // The property is used only for the forwards still unbound, so a tick method and a
                 // reset setter may come from different sources. Init has no property form.
-                if (MITickFlee == null) {
+                if (MITick == null) {
                     // For a read-only property GetSetMethod returns null, so reset stays unbound
                     // and the guard below skips it.
-                    MITickFlee = FleeActionProperty.GetGetMethod();
-                    isProperty0 = true;
+                    MITick = ActionProperty.GetGetMethod();
+                    isProperty = true;
                 }
-                if (MIResetFlee == null) {
-                    MIResetFlee = FleeActionProperty.GetSetMethod();
-                    isPropertySetter0 = true;
+                if (MIReset == null) {
+                    MIReset = ActionProperty.GetSetMethod();
+                    isPropertySetter = true;
                 }
             }
 
             // The flags chosen above pick the delegate type, and it must match the method's
             // signature or CreateDelegate throws.
-            if (MIInitFlee != null) {
-                if (isAbridgedInitFlee) {
+            if (MIInit != null) {
+                if (isAbridgedInit) {
                     SetInitForward(
                             1
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
-                                    , MIInitFlee));
+                                    , MIInit));
                 } else {
                     // Each SetXForward call clears the other forms for the same id, so only one
                     // init, tick and reset form per action stays live.
@@ -187,64 +187,64 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
-                                    , MIInitFlee));
+                                    , MIInit));
                 }
             }
-            if (MITickFlee != null) {
-                if (isProperty0) {
+            if (MITick != null) {
+                if (isProperty) {
                     SetTickForward(
                             1
                             , (TickForwardProperty)Delegate.CreateDelegate(
                                     typeof(TickForwardProperty)
                                     , agent
-                                    , MITickFlee));
-                } else if (isAbridgedTickFlee) {
+                                    , MITick));
+                } else if (isAbridgedTick) {
                     SetTickForward(
                             1
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
-                                    , MITickFlee));
+                                    , MITick));
                 } else {
                     SetTickForward(
                             1
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
-                                    , MITickFlee));
+                                    , MITick));
                 }
             }
-            if (MIResetFlee != null) {
-                if (isPropertySetter0) {
+            if (MIReset != null) {
+                if (isPropertySetter) {
                     SetResetForward(
                             1
                             , (ResetForwardProperty)Delegate.CreateDelegate(
                                     typeof(ResetForwardProperty)
                                     , agent
-                                    , MIResetFlee));
-                } else if (isAbridgedResetFlee) {
+                                    , MIReset));
+                } else if (isAbridgedReset) {
                     SetResetForward(
                             1
                             , (ResetForwardShort)Delegate.CreateDelegate(
                                     typeof(ResetForwardShort)
                                     , agent
-                                    , MIResetFlee));
+                                    , MIReset));
                 } else {
                     SetResetForward(
                             1
                             , (ResetForward)Delegate.CreateDelegate(
                                     typeof(ResetForward)
                                     , agent
-                                    , MIResetFlee));
+                                    , MIReset));
                 }
             }
 
-            // The Flee locals are reused for Wander, so every flag and MethodInfo is overwritten
-            // before use, and only id 2 receives these bindings.
-            isProperty0 = false;
-            isPropertySetter0 = false;
+            // The locals used for Flee are reused for Wander, so every flag and MethodInfo is
+            // overwritten before use, and only id 2 receives these bindings.
+            isProperty = false;
+            isPropertySetter = false;
             // Action 2 with no data object
-            MIInitFlee 
+            MIInit 
                 = type.GetMethod("InitWanderAction"
                                     , flags
                             		, null                    
@@ -256,7 +256,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                                         , typeof(System.Object)
                                     }
                                     , null);
-            MITickFlee = type.GetMethod("TickWanderAction"
+            MITick = type.GetMethod("TickWanderAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
@@ -267,7 +267,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                                         , typeof(System.Object)
                                     }
                                     , null);
-            MIResetFlee = type.GetMethod("ResetWanderAction"
+            MIReset = type.GetMethod("ResetWanderAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
@@ -278,152 +278,152 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                                         , typeof(System.Object)
                                     }
                                     , null);
-            if (MIInitFlee == null || MIInitFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MIInitFlee = null; 
+            if (MIInit == null || MIInit.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MIInit = null; 
             }
-            if (MITickFlee == null || MITickFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MITickFlee = null; 
+            if (MITick == null || MITick.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MITick = null; 
             }
-            if (MIResetFlee == null || MIResetFlee.ReturnType != typeof(void)) {
-                MIResetFlee = null; 
+            if (MIReset == null || MIReset.ReturnType != typeof(void)) {
+                MIReset = null; 
             }
             
             // The abridged flags must be reset here, or a leftover true from Flee would pick the
             // short delegate type for a full-form Wander method.
-            isAbridgedInitFlee = false;
-            if (MIInitFlee == null) {
+            isAbridgedInit = false;
+            if (MIInit == null) {
                 // fall back on abridged version where data object is not supplied
-                MIInitFlee = type.GetMethod("InitWanderAction"
+                MIInit = type.GetMethod("InitWanderAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
                                         typeof(Behave.Runtime.Tree)
                                     }
                                     , null);
-                isAbridgedInitFlee = true;
+                isAbridgedInit = true;
             }
-            isAbridgedTickFlee = false;
-            if (MITickFlee == null) {
+            isAbridgedTick = false;
+            if (MITick == null) {
                 // fall back on abridged version where data object is not supplied
-                MITickFlee = type.GetMethod("TickWanderAction"
+                MITick = type.GetMethod("TickWanderAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
                                         typeof(Behave.Runtime.Tree)
                                     }
                                     , null);  
-                isAbridgedTickFlee = true;
+                isAbridgedTick = true;
             }
-            isAbridgedResetFlee = false;
-            if (MIResetFlee == null) {
-                MIResetFlee = type.GetMethod("ResetWanderAction"
+            isAbridgedReset = false;
+            if (MIReset == null) {
+                MIReset = type.GetMethod("ResetWanderAction"
                                     , flags
                                     , null                    
                                     , new Type[] { 
                                         typeof(Behave.Runtime.Tree)
                                     }
                                     , null);      
-                isAbridgedResetFlee = true;
+                isAbridgedReset = true;
             }    
             
             
-            if (MIInitFlee == null || MIInitFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MIInitFlee = null; 
-                isAbridgedInitFlee = false;
+            if (MIInit == null || MIInit.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MIInit = null; 
+                isAbridgedInit = false;
             }
-            if (MITickFlee == null || MITickFlee.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
-                MITickFlee = null; 
-                isAbridgedTickFlee = false;
+            if (MITick == null || MITick.ReturnType != typeof(Behave.Runtime.BehaveResult)) {
+                MITick = null; 
+                isAbridgedTick = false;
             }
-            if (MIResetFlee == null || MIResetFlee.ReturnType != typeof(void)) {
-                MIResetFlee = null; 
-                isAbridgedResetFlee = false;
+            if (MIReset == null || MIReset.ReturnType != typeof(void)) {
+                MIReset = null; 
+                isAbridgedReset = false;
             }
             
 
-            FleeActionProperty 
+            ActionProperty 
                 = type.GetProperty("WanderAction"
                                     , flags
     		                        , null
     		                        , typeof(Behave.Runtime.BehaveResult)
                             		, new Type[] { }
                             		, null);           
-            isProperty0 = false;
-            isPropertySetter0 = false;
-            if (FleeActionProperty != null) {
-                if (MITickFlee == null) {
-                    MITickFlee = FleeActionProperty.GetGetMethod();
-                    isProperty0 = true;
+            isProperty = false;
+            isPropertySetter = false;
+            if (ActionProperty != null) {
+                if (MITick == null) {
+                    MITick = ActionProperty.GetGetMethod();
+                    isProperty = true;
                 }
-                if (MIResetFlee == null) {
-                    MIResetFlee = FleeActionProperty.GetSetMethod();
-                    isPropertySetter0 = true;
+                if (MIReset == null) {
+                    MIReset = ActionProperty.GetSetMethod();
+                    isPropertySetter = true;
                 }
             }
 
-            if (MIInitFlee != null) {
-                if (isAbridgedInitFlee) {
+            if (MIInit != null) {
+                if (isAbridgedInit) {
                     SetInitForward(
                             2
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
-                                    , MIInitFlee));
+                                    , MIInit));
                 } else {
                     SetInitForward(
                             2
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
-                                    , MIInitFlee));
+                                    , MIInit));
                 }
             }
-            if (MITickFlee != null) {
-                if (isProperty0) {
+            if (MITick != null) {
+                if (isProperty) {
                     SetTickForward(
                             2
                             , (TickForwardProperty)Delegate.CreateDelegate(
                                     typeof(TickForwardProperty)
                                     , agent
-                                    , MITickFlee));
-                } else if (isAbridgedTickFlee) {
+                                    , MITick));
+                } else if (isAbridgedTick) {
                     SetTickForward(
                             2
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
-                                    , MITickFlee));
+                                    , MITick));
                 } else {
                     SetTickForward(
                             2
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
-                                    , MITickFlee));
+                                    , MITick));
                 }
             }
-            if (MIResetFlee != null) {
-                if (isPropertySetter0) {
+            if (MIReset != null) {
+                if (isPropertySetter) {
                     SetResetForward(
                             2
                             , (ResetForwardProperty)Delegate.CreateDelegate(
                                     typeof(ResetForwardProperty)
                                     , agent
-                                    , MIResetFlee));
-                } else if (isAbridgedResetFlee) {
+                                    , MIReset));
+                } else if (isAbridgedReset) {
                     SetResetForward(
                             2
                             , (ResetForwardShort)Delegate.CreateDelegate(
                                     typeof(ResetForwardShort)
                                     , agent
-                                    , MIResetFlee));
+                                    , MIReset));
                 } else {
                     SetResetForward(
                             2
                             , (ResetForward)Delegate.CreateDelegate(
                                     typeof(ResetForward)
                                     , agent
-                                    , MIResetFlee));
+                                    , MIReset));
                 }
             }
        }
