@@ -74,7 +74,7 @@ public class BLNewBehaveLibrary0 {
     /// Valid action ids run from 1 to 3, and 3 is ActionType.Unknown.
     /// </summary>
     public static bool IsAction(int id) {
-        return (id >= 1 && id <= 3);
+        return (id >= (int)ActionType.Flee && id <= (int)ActionType.Unknown);
     }
 
     /// <summary>
@@ -82,6 +82,6 @@ public class BLNewBehaveLibrary0 {
     /// decorators.
     /// </summary>
     public static bool IsDecorator(int id) {
-        return (id >= 4 && id <= 4);
+        return (id >= (int)DecoratorType.Unknown && id <= (int)DecoratorType.Unknown);
     }
 }

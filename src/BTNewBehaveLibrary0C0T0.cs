@@ -174,7 +174,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
             if (MIInit != null) {
                 if (isAbridgedInit) {
                     SetInitForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
@@ -183,7 +183,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
                     // Each SetXForward call clears the other forms for the same id, so only one
                     // init, tick and reset form per action stays live.
                     SetInitForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
@@ -193,21 +193,21 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
             if (MITick != null) {
                 if (isProperty) {
                     SetTickForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (TickForwardProperty)Delegate.CreateDelegate(
                                     typeof(TickForwardProperty)
                                     , agent
                                     , MITick));
                 } else if (isAbridgedTick) {
                     SetTickForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
                                     , MITick));
                 } else {
                     SetTickForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
@@ -217,21 +217,21 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
             if (MIReset != null) {
                 if (isPropertySetter) {
                     SetResetForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (ResetForwardProperty)Delegate.CreateDelegate(
                                     typeof(ResetForwardProperty)
                                     , agent
                                     , MIReset));
                 } else if (isAbridgedReset) {
                     SetResetForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (ResetForwardShort)Delegate.CreateDelegate(
                                     typeof(ResetForwardShort)
                                     , agent
                                     , MIReset));
                 } else {
                     SetResetForward(
-                            1
+                            (int)BLNewBehaveLibrary0.ActionType.Flee
                             , (ResetForward)Delegate.CreateDelegate(
                                     typeof(ResetForward)
                                     , agent
@@ -364,14 +364,14 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
             if (MIInit != null) {
                 if (isAbridgedInit) {
                     SetInitForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
                                     , MIInit));
                 } else {
                     SetInitForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
@@ -381,21 +381,21 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
             if (MITick != null) {
                 if (isProperty) {
                     SetTickForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (TickForwardProperty)Delegate.CreateDelegate(
                                     typeof(TickForwardProperty)
                                     , agent
                                     , MITick));
                 } else if (isAbridgedTick) {
                     SetTickForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (TickForwardShort)Delegate.CreateDelegate(
                                     typeof(TickForwardShort)
                                     , agent
                                     , MITick));
                 } else {
                     SetTickForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (TickForward)Delegate.CreateDelegate(
                                     typeof(TickForward)
                                     , agent
@@ -405,21 +405,21 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
             if (MIReset != null) {
                 if (isPropertySetter) {
                     SetResetForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (ResetForwardProperty)Delegate.CreateDelegate(
                                     typeof(ResetForwardProperty)
                                     , agent
                                     , MIReset));
                 } else if (isAbridgedReset) {
                     SetResetForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (ResetForwardShort)Delegate.CreateDelegate(
                                     typeof(ResetForwardShort)
                                     , agent
                                     , MIReset));
                 } else {
                     SetResetForward(
-                            2
+                            (int)BLNewBehaveLibrary0.ActionType.Wander
                             , (ResetForward)Delegate.CreateDelegate(
                                     typeof(ResetForward)
                                     , agent
