@@ -514,8 +514,7 @@ public class BTNewBehaveLibrary0C0T0 : Behave.Runtime.Tree
     {
         get
         {
-            // The cast has no effect, since lastTicked is already an int.
-            return (int)lastTicked;
+            return lastTicked;
         }
     }
 
